@@ -35,7 +35,7 @@ namespace SelriNix
         const string CERTIFICATE_YML = "ssl.certificate";
         const string TEMPLATESETTINGS_YML = "setup.template.settings";
         const string NUMBEROFSHARDS_YML = "index.number_of_shards";
-        const string KEY_YML = "ssl_key";
+        const string KEY_YML = "ssl.key";
 
         /// <summary>
         /// No bean property produces this name.
@@ -109,8 +109,7 @@ namespace SelriNix
                     line = line.Replace(CERTIFICATE, CERTIFICATE_YML);
                     line = line.Replace(TEMPLATESETTINGS, TEMPLATESETTINGS_YML);
                     line = line.Replace(NUMBEROFSHARDS, NUMBEROFSHARDS_YML);
-                    // "key" becomes "ssl_key", while reading maps "ssl.key", so a key written here
-                    // is not read back.
+                    // "key" becomes "ssl.key", the name the bean reads back.
                     line = line.Replace(KEY, KEY_YML);
                     line = line.Replace(BULK_MAX_SIZE, BULK_MAX_SIZE_YML);
                     strings.Add(line);

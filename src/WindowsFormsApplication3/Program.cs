@@ -35,6 +35,7 @@ namespace WindowsFormsApplication3
                 if (language.Contains("zh-CN"))
                 {
                     CultureInfo chcproviderZH = new CultureInfo("zh-CN");
+                    Thread.CurrentThread.CurrentUICulture = chcproviderZH;
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceZH", Assembly.GetExecutingAssembly());
                 }
             }
@@ -45,11 +46,13 @@ namespace WindowsFormsApplication3
                 if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 1)
                 {
                     CultureInfo chcproviderZH = new CultureInfo("zh-CN");
+                    Thread.CurrentThread.CurrentUICulture = chcproviderZH;
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceZH", Assembly.GetExecutingAssembly());
                 }
                 if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 2)
                 {
                     CultureInfo chcprovider2 = new CultureInfo("en-US");
+                    Thread.CurrentThread.CurrentUICulture = chcprovider2;
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceEN", Assembly.GetExecutingAssembly());
                 }
             }

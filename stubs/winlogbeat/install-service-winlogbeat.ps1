@@ -1,0 +1,2 @@
+# Stand-in for Winlogbeat's install script: registers the winlogbeat service, stopped.
+New-Service -Name winlogbeat -DisplayName Winlogbeat
