@@ -100,7 +100,6 @@ namespace System.Management.Automation.Runspaces
         {
             string[] words = script.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(word => word.Trim('"', '\'')).ToArray();
             string command = words[0].ToLowerInvariant();
-            List<string[]> services = ServiceTable.Read();
             if (command == "set-executionpolicy")
             {
                 return;
@@ -113,6 +112,7 @@ namespace System.Management.Automation.Runspaces
                 }
                 return;
             }
+            List<string[]> services = ServiceTable.Read();
             if (command == "new-service")
             {
                 string name = Option(words, "-Name");
@@ -126,8 +126,9 @@ namespace System.Management.Automation.Runspaces
                 output.Add(new PSObject("Stopped " + name));
                 return;
             }
-            bool delete = command == "sc.exe" && words.Length == 3 && words[1].ToLowerInvariant() == "delete";
-            bool startOrStop = command == "net" && words.Length == 3 && (words[1].ToLowerInvariant() == "start" || words[1].ToLowerInvariant() == "stop");
+            string verb = words.Length == 3 ? words[1].ToLowerInvariant() : "";
+            bool delete = command == "sc.exe" && verb == "delete";
+            bool startOrStop = command == "net" && (verb == "start" || verb == "stop");
             if (!delete && !startOrStop)
             {
                 Error.Add("The term '" + words[0] + "' is not recognized as the name of a cmdlet, function, script file, or operable program.");
@@ -146,7 +147,7 @@ namespace System.Management.Automation.Runspaces
                 output.Add(new PSObject("Service " + words[2] + " deleted."));
                 return;
             }
-            string status = words[1].ToLowerInvariant() == "start" ? "Running" : "Stopped";
+            string status = verb == "start" ? "Running" : "Stopped";
             if (service[2] == status)
             {
                 Error.Add("The " + service[1] + " service is already " + status.ToLowerInvariant() + ".");
