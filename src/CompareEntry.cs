@@ -5,8 +5,8 @@ using System.Linq;
 namespace SelriNix
 {
     /// <summary>
-    /// Compares two beans only on event log count and the first logstash host; template settings,
-    /// log names, SSL fields and later hosts are not compared.
+    /// Compares two beans only on event log names and the logstash hosts; template settings,
+    /// ignore_older and SSL fields are not compared.
     /// </summary>
     class CompareEntry
     {
@@ -40,9 +40,8 @@ namespace SelriNix
             {
                 return false;
             }
-            // Only the counts of the event log lists are checked, so two lists with different
-            // names but equal length count as equal.
-            if (first.eventLogs != null && second.eventLogs != null && first.eventLogs.Count != second.eventLogs.Count)
+            // The event log lists must hold the same names in the same order.
+            if (first.eventLogs != null && second.eventLogs != null && (first.eventLogs.Count != second.eventLogs.Count || !first.eventLogs.Select(eventLog => eventLog.name).SequenceEqual(second.eventLogs.Select(eventLog => eventLog.name))))
             {
                 return false;
             }
@@ -72,14 +71,13 @@ namespace SelriNix
                     {
                         return false;
                     }
-                    // Only index 0 is compared; with hosts ["a","b"] and ["a","c"] this returns
-                    // true.
+                    // Every host is compared in order.
                     if (first.logstash.hosts.Count > 0)
                     {
                         List<string> firstList = first.logstash.hosts;
                         List<string> secondList = second.logstash.hosts;
-                        // Equals is case-sensitive, and a null first host would throw here.
-                        if (!firstList[0].Equals(secondList[0]))
+                        // The comparison is case-sensitive.
+                        if (!firstList.SequenceEqual(secondList))
                         {
                             return false;
                         }

@@ -71,11 +71,11 @@ namespace SelriNix
                 ToolStripMenuItem dropdown = (ToolStripMenuItem)item;
                 if (dropdown.DropDownItems.Count > 0)
                 {
-                    // The cast in foreach throws if a drop-down holds a separator or any item that
-                    // is not a ToolStripMenuItem.
-                    foreach (ToolStripMenuItem toolstrip in dropdown.DropDownItems)
+                    // A separator or any other item that is not a ToolStripMenuItem is passed on as
+                    // null and skipped.
+                    foreach (ToolStripItem toolstrip in dropdown.DropDownItems)
                     {
-                        AppLang(toolstrip, resources);
+                        AppLang(toolstrip as ToolStripMenuItem, resources);
                     }
                 }
             }

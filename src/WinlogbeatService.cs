@@ -16,8 +16,8 @@ namespace SelriNix
         /// </summary>
         public String installService()
         {
-            // Each call opens a fresh runspace; on the error path it throws before Close, leaving
-            // the runspace open.
+            // Each call opens a fresh runspace and closes it before the error check, so a failed
+            // install leaves none open.
             RunspaceConfiguration runspaceConfiguration = RunspaceConfiguration.Create();
             Runspace runspace = RunspaceFactory.CreateRunspace(runspaceConfiguration);
             runspace.Open();
@@ -33,6 +33,7 @@ namespace SelriNix
             {
                 stringBuilder.AppendLine(psObject.ToString());
             }
+            runspace.Close();
             // Success is judged only by the pipeline's error stream; output text is returned for
             // display.
             if (pipeline.Error.Count > 0)
@@ -40,7 +41,6 @@ namespace SelriNix
                 LogUtil.log.Error("winlogbeat服务安装失败");
                 throw new Exception("winlogbeat服务安装失败");
             }
-            runspace.Close();
             LogUtil.log.Info("winlogbeat服务安装成功");
             return stringBuilder.ToString();
         }
@@ -72,13 +72,13 @@ namespace SelriNix
                 {
                     stringBuilder.AppendLine(psObject.ToString());
                 }
+                runspace.Close();
                 if (pipeline.Error.Count > 0)
                 {
                     LogUtil.log.Error("winlogbeat服务卸载失败");
                     throw new Exception("winlogbeat服务卸载失败");
                 }
                 LogUtil.log.Info("winlogbeat服务卸载成功");
-                runspace.Close();
             }
         }
         /// <summary>
@@ -98,13 +98,13 @@ namespace SelriNix
                 pipeline.Commands.AddScript("net stop winlogbeat");
             }
             pipeline.Invoke();
+            runspace.Close();
             if (pipeline.Error.Count > 0)
             {
                 LogUtil.log.Error("winlogbeat服务停止失败");
                 throw new Exception("winlogbeat服务停止失败");
             }
             LogUtil.log.Info("winlogbeat服务停止成功");
-            runspace.Close();
         }
 
         /// <summary>
@@ -132,13 +132,13 @@ namespace SelriNix
             {
                 stringBuilder.AppendLine(psObject.ToString());
             }
+            runspace.Close();
             if (pipeline.Error.Count > 0)
             {
                 LogUtil.log.Error("winlogbeat服务启动失败");
                 throw new Exception("winlogbeat服务启动失败");
             }
             LogUtil.log.Info("winlogbeat服务启动成功");
-            runspace.Close();
         }
         /// <summary>
         /// 从yml中获取WinLogBeatYmlBean

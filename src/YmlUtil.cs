@@ -98,8 +98,15 @@ namespace SelriNix
                 string line;
                 while ((line = text.ReadLine()) != null)
                 {
-                    // Replace is plain substring matching on every line, values included, so a
-                    // host containing "key" is rewritten too.
+                    // Only the key, the text before ": " or a closing ":", is renamed; the value
+                    // is kept as it is, so a path containing "key" stays unchanged.
+                    int keyEnd = line.IndexOf(": ");
+                    if (keyEnd < 0)
+                    {
+                        keyEnd = line.EndsWith(":") ? line.Length - 1 : 0;
+                    }
+                    string value = line.Substring(keyEnd);
+                    line = line.Substring(0, keyEnd);
                     line = line.Replace(EVENTLOGS, EVENTLOGS_YML);
                     line = line.Replace(IGNOREOLDER, IGNOREOLDER_YML);
                     line = line.Replace(LOGSTASH, LOGSTASH_YML);
@@ -112,7 +119,7 @@ namespace SelriNix
                     // "key" becomes "ssl.key", the name the bean reads back.
                     line = line.Replace(KEY, KEY_YML);
                     line = line.Replace(BULK_MAX_SIZE, BULK_MAX_SIZE_YML);
-                    strings.Add(line);
+                    strings.Add(line + value);
                 }
                 return strings.ToArray();
             }

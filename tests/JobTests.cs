@@ -59,6 +59,7 @@ namespace WindowsFormsApplication3.Tests
             {
                 Assert.Equal("127.0.0.1", form.Controls["hsaAddrTextBox"].Text);
                 ToolStripMenuItem language = (ToolStripMenuItem)((ToolStrip)form.Controls["toolStrip"]).Items["languageToolStripMenuItem"];
+                language.DropDownItems.Add(new ToolStripSeparator());
                 language.DropDownItems["chineseToolStripMenuItem"].PerformClick();
                 Assert.Equal("安装", form.Controls["installButton"].Text);
                 language.DropDownItems["englishToolStripMenuItem"].PerformClick();
@@ -69,14 +70,14 @@ namespace WindowsFormsApplication3.Tests
         [Fact]
         public void SavedHostKeepsSslKey()
         {
-            File.AppendAllText("winlogbeat.yml", "  ssl.key: client.pem\n");
+            File.AppendAllText("winlogbeat.yml", "  ssl.key: client-key.pem\n");
             WinLogbeatService service = new WinLogbeatService();
             WinLogBeatYmlBean bean = service.getBeanFromYaml();
             bean.logstash.hosts = new List<string> { "127.0.0.2:5044" };
             service.writeYmlFromBean(bean);
             WinLogBeatYmlBean written = service.getBeanFromYaml();
             Assert.Equal(bean.logstash.hosts, written.logstash.hosts);
-            Assert.Equal("client.pem", written.logstash.key);
+            Assert.Equal("client-key.pem", written.logstash.key);
         }
 
         [Fact]
@@ -99,6 +100,9 @@ namespace WindowsFormsApplication3.Tests
             Assert.True(compareEntry.compare(service.getBeanFromYaml(), service.getBeanFromYaml()));
             WinLogBeatYmlBean other = service.getBeanFromYaml();
             other.eventLogs.RemoveAt(0);
+            Assert.False(compareEntry.compare(service.getBeanFromYaml(), other));
+            other = service.getBeanFromYaml();
+            other.eventLogs[0].name = "Setup";
             Assert.False(compareEntry.compare(service.getBeanFromYaml(), other));
             other = service.getBeanFromYaml();
             other.logstash.hosts.Add("127.0.0.2:5044");
