@@ -25,7 +25,6 @@ namespace WindowsFormsApplication3
         {
             WindowsIdentity windowsIdentity = WindowsIdentity.GetCurrent();
             WindowsPrincipal windowsPrincipal = new WindowsPrincipal(windowsIdentity);
-            CultureInfo chcprovider = new CultureInfo("en-US");
             // Setting 0 means follow the system: English texts unless the installed UI culture
             // name contains "zh-CN". Settings 1 and 2 force Chinese and English.
             if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 0)
@@ -34,8 +33,7 @@ namespace WindowsFormsApplication3
                 string language = CultureInfo.InstalledUICulture.Name;
                 if (language.Contains("zh-CN"))
                 {
-                    CultureInfo chcproviderZH = new CultureInfo("zh-CN");
-                    Thread.CurrentThread.CurrentUICulture = chcproviderZH;
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CN");
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceZH", Assembly.GetExecutingAssembly());
                 }
             }
@@ -45,14 +43,12 @@ namespace WindowsFormsApplication3
                 // duplicate-instance message depends on its prior value.
                 if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 1)
                 {
-                    CultureInfo chcproviderZH = new CultureInfo("zh-CN");
-                    Thread.CurrentThread.CurrentUICulture = chcproviderZH;
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CN");
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceZH", Assembly.GetExecutingAssembly());
                 }
                 if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 2)
                 {
-                    CultureInfo chcprovider2 = new CultureInfo("en-US");
-                    Thread.CurrentThread.CurrentUICulture = chcprovider2;
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceEN", Assembly.GetExecutingAssembly());
                 }
             }
