@@ -21,9 +21,7 @@ namespace SelriNix
             RunspaceConfiguration runspaceConfiguration = RunspaceConfiguration.Create();
             Runspace runspace = RunspaceFactory.CreateRunspace(runspaceConfiguration);
             runspace.Open();
-            RunspaceInvoke scriptInvoker = new RunspaceInvoke(runspace);
             Pipeline pipeline = runspace.CreatePipeline();
-            Collection<CommandParameter> commandParameters = new Collection<CommandParameter>();
             //安装服务
             pipeline.Commands.AddScript("Set-ExecutionPolicy RemoteSigned");
             pipeline.Commands.AddScript(@".\install-service-winlogbeat.ps1");
@@ -55,9 +53,7 @@ namespace SelriNix
                 RunspaceConfiguration runspaceConfiguration = RunspaceConfiguration.Create();
                 Runspace runspace = RunspaceFactory.CreateRunspace(runspaceConfiguration);
                 runspace.Open();
-                RunspaceInvoke scriptInvoker = new RunspaceInvoke(runspace);
                 Pipeline pipeline = runspace.CreatePipeline();
-                Collection<CommandParameter> commandParameters = new Collection<CommandParameter>();
                 //卸载服务
                 pipeline.Commands.AddScript("Set-ExecutionPolicy RemoteSigned");
                 //如果服务启动,则停止服务
@@ -89,7 +85,6 @@ namespace SelriNix
             RunspaceConfiguration runspaceConfiguration = RunspaceConfiguration.Create();
             Runspace runspace = RunspaceFactory.CreateRunspace(runspaceConfiguration);
             runspace.Open();
-            RunspaceInvoke scriptInvoker = new RunspaceInvoke(runspace);
             Pipeline pipeline = runspace.CreatePipeline();
             pipeline.Commands.AddScript("Set-ExecutionPolicy RemoteSigned");
             //stop service
@@ -116,9 +111,7 @@ namespace SelriNix
             RunspaceConfiguration runspaceConfiguration = RunspaceConfiguration.Create();
             Runspace runspace = RunspaceFactory.CreateRunspace(runspaceConfiguration);
             runspace.Open();
-            RunspaceInvoke scriptInvoker = new RunspaceInvoke(runspace);
             Pipeline pipeline = runspace.CreatePipeline();
-            Collection<CommandParameter> commandParameters = new Collection<CommandParameter>();
             pipeline.Commands.AddScript("Set-ExecutionPolicy RemoteSigned");
             // Starting is skipped when already running, which still counts as success.
             if (!isServiceRunning(Message.WINLOGBEAT_SERVICE_NAME))

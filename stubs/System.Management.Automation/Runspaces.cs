@@ -24,13 +24,6 @@ namespace System.Management.Automation
             return value.ToString();
         }
     }
-
-    public class RunspaceInvoke
-    {
-        public RunspaceInvoke(Runspaces.Runspace runspace)
-        {
-        }
-    }
 }
 
 namespace System.Management.Automation.Runspaces
@@ -65,10 +58,6 @@ namespace System.Management.Automation.Runspaces
         {
             return new Pipeline();
         }
-    }
-
-    public class CommandParameter
-    {
     }
 
     public class CommandCollection : Collection<string>
