@@ -34,18 +34,18 @@ namespace SelriNix
             #region 多语言设置控件
             // Menu items are not in Controls, so private instance fields are scanned by reflection
             // to reach them.
-            var toolstripAttribute = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;            
-            System.Reflection.FieldInfo[] fi = control.GetType().GetFields(toolstripAttribute);
+            var bindingFlags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;            
+            System.Reflection.FieldInfo[] fi = control.GetType().GetFields(bindingFlags);
             for (int i = 0; i < fi.Length; i++)
             {
                 //如果字段类型为ToolStripMenuItem
                 if (fi[i].FieldType.Name == "ToolStripMenuItem")
                 {
-                    var toolstripMentu = (ToolStripMenuItem)fi[i].GetValue(control);
+                    var toolstripMenu = (ToolStripMenuItem)fi[i].GetValue(control);
                     // Resources are applied with the owning control's name, not the menu item's;
                     // the menu overload below then reapplies with the item's own name.
-                    resources.ApplyResources(toolstripMentu, control.Name);
-                    AppLang(toolstripMentu, resources);
+                    resources.ApplyResources(toolstripMenu, control.Name);
+                    AppLang(toolstripMenu, resources);
                 }
             }
             foreach (Control item in control.Controls)
@@ -68,12 +68,11 @@ namespace SelriNix
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem dropdown = (ToolStripMenuItem)item;
-                if (dropdown.DropDownItems.Count > 0)
+                if (item.DropDownItems.Count > 0)
                 {
                     // A separator or any other item that is not a ToolStripMenuItem is passed on as
                     // null and skipped.
-                    foreach (ToolStripItem toolstrip in dropdown.DropDownItems)
+                    foreach (ToolStripItem toolstrip in item.DropDownItems)
                     {
                         AppLang(toolstrip as ToolStripMenuItem, resources);
                     }
