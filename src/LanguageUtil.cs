@@ -11,7 +11,7 @@ namespace SelriNix
     class LanguageUtil
     {
         //从config.ini获取用户设置的语言,用于在config语言未配置的情况下重复点击配置时提出错误提示
-        public static int getLangaugeFromConfig()
+        public static int getLanguageFromConfig()
         {
             //判断config.ini是否存在
             if (System.IO.File.Exists(@".\config.ini"))

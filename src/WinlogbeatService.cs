@@ -162,13 +162,13 @@ namespace SelriNix
             return bean;
         }
         /// <summary>
-        /// 从WinLobgBeatYmlBean将配置参数写入到winlogbeat.yml文件中
+        /// 从WinLogBeatYmlBean将配置参数写入到winlogbeat.yml文件中
         /// </summary>
         /// <returns></returns>
-        public void writeYmlFromBean(WinLogBeatYmlBean winloginbeatBean)
+        public void writeYmlFromBean(WinLogBeatYmlBean winlogbeatBean)
         {
             // Overwrites the whole file as UTF-8; comments from the original file are lost.
-            System.IO.File.WriteAllLines(@".\winlogbeat.yml", ymlUtil.convertToWinlogbeatYml(ymlUtil.convertObjToYml(winloginbeatBean)), Encoding.UTF8);
+            System.IO.File.WriteAllLines(@".\winlogbeat.yml", ymlUtil.convertToWinlogbeatYml(ymlUtil.convertObjToYml(winlogbeatBean)), Encoding.UTF8);
         }
 
         /// <summary>

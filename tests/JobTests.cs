@@ -83,11 +83,11 @@ namespace WindowsFormsApplication3.Tests
         [Fact]
         public void LanguageFromConfigIni()
         {
-            Assert.Equal(0, LanguageUtil.getLangaugeFromConfig());
+            Assert.Equal(0, LanguageUtil.getLanguageFromConfig());
             File.WriteAllText("config.ini", "language=Chinese");
-            Assert.Equal(1, LanguageUtil.getLangaugeFromConfig());
+            Assert.Equal(1, LanguageUtil.getLanguageFromConfig());
             File.WriteAllText("config.ini", "language=English");
-            Assert.Equal(2, LanguageUtil.getLangaugeFromConfig());
+            Assert.Equal(2, LanguageUtil.getLanguageFromConfig());
         }
 
         [Fact]

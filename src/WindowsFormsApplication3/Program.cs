@@ -27,7 +27,7 @@ namespace WindowsFormsApplication3
             WindowsPrincipal windowsPrincipal = new WindowsPrincipal(windowsIdentity);
             // Setting 0 means follow the system: English texts unless the installed UI culture
             // name contains "zh-CN". Settings 1 and 2 force Chinese and English.
-            if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 0)
+            if (SelriNix.LanguageUtil.getLanguageFromConfig() == 0)
             {
                 SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceEN", Assembly.GetExecutingAssembly());
                 string language = CultureInfo.InstalledUICulture.Name;
@@ -41,12 +41,12 @@ namespace WindowsFormsApplication3
             {
                 // Any setting other than 0, 1 or 2 leaves LocalRM unassigned here, so the
                 // duplicate-instance message depends on its prior value.
-                if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 1)
+                if (SelriNix.LanguageUtil.getLanguageFromConfig() == 1)
                 {
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CN");
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceZH", Assembly.GetExecutingAssembly());
                 }
-                if (SelriNix.LanguageUtil.getLangaugeFromConfig() == 2)
+                if (SelriNix.LanguageUtil.getLanguageFromConfig() == 2)
                 {
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
                     SelriNix.Language.LocalRM = new ResourceManager("SelriNix.Properties.ResourceEN", Assembly.GetExecutingAssembly());
