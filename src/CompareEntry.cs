@@ -74,10 +74,8 @@ namespace SelriNix
                     // Every host is compared in order.
                     if (first.logstash.hosts.Count > 0)
                     {
-                        List<string> firstList = first.logstash.hosts;
-                        List<string> secondList = second.logstash.hosts;
                         // The comparison is case-sensitive.
-                        if (!firstList.SequenceEqual(secondList))
+                        if (!first.logstash.hosts.SequenceEqual(second.logstash.hosts))
                         {
                             return false;
                         }
